@@ -26,7 +26,7 @@ namespace CrystalDecisions.Windows.Forms
 {
     using CrystalDecisions.CrystalReports.Engine;
 
-    public enum ToolPanelViewType { None, GroupTree, ParameterPanel }
+    public enum ToolPanelViewType { None }
 
     public class CrystalReportViewer : Control
     {
