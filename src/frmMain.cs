@@ -43,8 +43,8 @@ namespace FE_Client_Efficiency
         }
         /// <summary>
         /// Validates the form, saves the connection settings, builds ds1 from the database and
-        /// binds it to the viewer. It returns false on any validation, empty-result or report
-        /// failure, and the caller then leaves the button caption unchanged.
+        /// binds it to the viewer. It returns false on any validation, dataset, empty-result or
+        /// report failure, and the caller then leaves the button caption unchanged.
         /// </summary>
         bool ShowReport()
         {
@@ -125,6 +125,7 @@ namespace FE_Client_Efficiency
             {
                 toolStripStatusLabelProgress.Text = "Internal dataset build failed.";
                 statusStrip1.Refresh();
+                return false;
             }
 
             /* Check Records */
@@ -179,8 +180,8 @@ namespace FE_Client_Efficiency
         /// <summary>
         /// Reads the time entries and collapses consecutive rows into one output row per employee,
         /// batch end date and pay type. This depends on the ORDER BY in GetSQLQuery, which keeps
-        /// each employee's rows together by end date and rate type. If that ordering is changed,
-        /// groups split into several output rows.
+        /// each employee's rows together by end date, rate type and pay type. If that ordering is
+        /// changed, groups split into several output rows.
         /// </summary>
         bool BuildDataTable()
         {
@@ -458,8 +459,9 @@ namespace FE_Client_Efficiency
             }
             catch (System.Exception excep)
             {
-                // The full exception text and then a short message are shown. On this path the
-                // method returns without reaching Disconnect_Database.
+                // The full exception text and then a short message are shown. Closing the
+                // connection here also closes the reader.
+                Disconnect_Database();
                 MessageBox.Show(excep.ToString());
                 MessageBox.Show(excep.Message, "Failed to Query Database.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 b_result = false;
@@ -631,20 +633,20 @@ namespace FE_Client_Efficiency
             }
 
 
-            // BuildDataTable relies on this ordering: employee, then end date, then rate type, so
-            // each employee/week/pay type group arrives in consecutive rows. The department sort
-            // still breaks ties by employee number.
+            // BuildDataTable relies on this ordering: employee, then end date, then rate type and
+            // pay type, so each employee/week/pay type group arrives in consecutive rows. The name
+            // and department sorts still break ties by employee number.
             if (radioButtonSortEmployeeID.Checked)
             {
-                s_query = s_query + " order by PY7EMPLOYEES.USERDEFINEDID, BatchEndDate, PY7COMPTYPES.RATETYPE ";
+                s_query = s_query + " order by PY7EMPLOYEES.USERDEFINEDID, BatchEndDate, PY7COMPTYPES.RATETYPE, PY7TIMEBATCHENTRY.PY7COMPENSATIONTYPESID ";
             }
             if (radioButtonSortEmployeeName.Checked)
             {
-                s_query = s_query + " order by PY7EMPLOYEES.EMPLOYEENAME, BatchEndDate, PY7COMPTYPES.RATETYPE ";
+                s_query = s_query + " order by PY7EMPLOYEES.EMPLOYEENAME, PY7EMPLOYEES.USERDEFINEDID, BatchEndDate, PY7COMPTYPES.RATETYPE, PY7TIMEBATCHENTRY.PY7COMPENSATIONTYPESID ";
             }
             if (radioButtonSortDeptName.Checked)
             {
-                s_query = s_query + " order by PY7DEPARTMENTS.DESCRIPTION, PY7EMPLOYEES.USERDEFINEDID, BatchEndDate, PY7COMPTYPES.RATETYPE ";
+                s_query = s_query + " order by PY7DEPARTMENTS.DESCRIPTION, PY7EMPLOYEES.USERDEFINEDID, BatchEndDate, PY7COMPTYPES.RATETYPE, PY7TIMEBATCHENTRY.PY7COMPENSATIONTYPESID ";
             }
 
             return s_query;
@@ -766,10 +768,13 @@ namespace FE_Client_Efficiency
                     s_item = dataReader[1].ToString().Replace("/", "") + " / " + dataReader[0];
                     listBoxEmployees.Items.Add(s_item);
                 }
+                dataReader.Close();
+                Disconnect_Database();
 
             }
             catch
             {
+                Disconnect_Database();
                 toolStripStatusLabelProgress.Text = "Failed to Execute SQL Reader.";
                 statusStrip1.Refresh();
                 b_result = false;
@@ -833,10 +838,13 @@ namespace FE_Client_Efficiency
                     s_item = dataReader[0] + " / " + s_1.Replace("/", "");
                     listBoxPayTypes.Items.Add(s_item);
                 }
+                dataReader.Close();
+                Disconnect_Database();
 
             }
             catch
             {
+                Disconnect_Database();
                 toolStripStatusLabelProgress.Text = "Failed to Execute SQL Reader.";
                 statusStrip1.Refresh();
                 b_result = false;

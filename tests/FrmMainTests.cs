@@ -64,9 +64,15 @@ namespace FE_Client_Efficiency.Tests
             string database = "NOSUCHDB" + DateTime.Now.Ticks;
             Window.Run(w =>
             {
+                w.Connect("localhost", "PAYROLL");
+                w.Dates("2026-03-01", "2026-03-22");
+                Assert.Empty(w.ClickShowReport());
+                w.ClickShowReport();
                 w.Connect("localhost", database);
-                Assert.Contains("Database Open Failure: Failed to open database.  Check Database setttings.", w.ClickShowReport());
+                Assert.Equal(new[] { "Database Open Failure: Failed to open database.  Check Database setttings." }, w.ClickShowReport());
+                Assert.Equal("Internal dataset build failed.", w.Status);
                 Assert.Equal("Show Report", w.Button);
+                Assert.False(w.Viewer.Visible);
             });
             Window.ReloadSettings();
             Window.Run(w =>
@@ -159,6 +165,12 @@ namespace FE_Client_Efficiency.Tests
                     r["m_HourlyTotalAmount"], r["m_UnitRate"], r["m_PieceTotalAmount"], r["m_StdRate"])).OrderBy(r => r);
                 Assert.Equal(new[] { "1001 HRS 7.5 15 112.5 0 0 0", "1001 HRS 8 15 120 0 0 0", "1001 PCK 4 0 0 0.5 80 15" }, rows);
                 Assert.All(report.Rows.Cast<DataRow>(), r => Assert.Equal(new DateTime(2026, 3, 8).ToString("d"), r["s_Date"]));
+
+                // Her last week: a Piece Harvest entry comes between two Piece Packing entries.
+                w.ClickShowReport();
+                w.Dates("2026-03-23", "2026-03-29");
+                Assert.Empty(w.ClickShowReport());
+                Assert.Equal("PCK 30,PCH 33", Rows(w.Report, r => r["s_PayType"] + " " + r["m_PieceTotalAmount"]));
             });
         }
 

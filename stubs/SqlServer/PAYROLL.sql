@@ -33,8 +33,11 @@ INSERT INTO PY7COMPTYPESATTRIBUTES VALUES (20, 1, '15'), (21, 1, '14.5'), (10, 2
 INSERT INTO PY7TIMEBATCH VALUES
     (1, '2026-03-02 00:00:00', '2026-03-08 00:00:00'),
     (2, '2026-03-09 00:00:00', '2026-03-15 00:00:00'),
-    (3, '2026-03-16 00:00:00', '2026-03-22 00:00:00');
--- Entries at rate 0 on a piece-rate pay type are hours worked at that piece work.
+    (3, '2026-03-16 00:00:00', '2026-03-22 00:00:00'),
+    (4, '2026-03-23 00:00:00', '2026-03-29 00:00:00'),
+    (5, '2026-03-23 00:00:00', '2026-03-29 00:00:00');
+-- Entries at rate 0 on a piece-rate pay type are hours worked at that piece work. The last week
+-- has two batches.
 INSERT INTO PY7TIMEBATCHENTRY VALUES
     (1, 1, 1, 10, 8, 15, 120, 'Mon'),
     (2, 1, 1, 10, 7.5, 15, 112.5, 'Tue'),
@@ -56,4 +59,7 @@ INSERT INTO PY7TIMEBATCHENTRY VALUES
     (18, 3, 3, 10, 6, 15, 90, 'Shop'),
     (19, 1, 4, 10, 8, 15, 120, 'Mon'),
     (20, 3, 4, 20, 90, 0.5, 45, 'Boxes'),
-    (21, 1, 5, 10, 8, 15, 120, 'Mon');
+    (21, 1, 5, 10, 8, 15, 120, 'Mon'),
+    (22, 4, 1, 20, 40, 0.5, 20, 'Boxes Mon'),
+    (23, 4, 1, 21, 30, 1.1, 33, 'Bins'),
+    (24, 5, 1, 20, 20, 0.5, 10, 'Boxes Tue');
