@@ -192,7 +192,7 @@ namespace FE_Client_Efficiency
       
             DataSet.DataTableRow newRow;
 
-            bool b_datas0 = true;
+            bool b_FirstRecord = true;
 
             System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
@@ -293,7 +293,7 @@ namespace FE_Client_Efficiency
                     s_SortKey = dataReader["SortKey"].ToString();
 
                     /* Did Week Ended Date change? */
-                    if (b_datas0) { l_date_prev = batchEndDate; i_EmpID_prev = i_EmpID; i_PayTypeID_prev = i_PayTypeID; b_datas0 = false; }
+                    if (b_FirstRecord) { l_date_prev = batchEndDate; i_EmpID_prev = i_EmpID; i_PayTypeID_prev = i_PayTypeID; b_FirstRecord = false; }
                     // On the first record the "_prev" keys are seeded from that record, so this
                     // test does not fire until the group really changes. A zero standard rate
                     // always forces a break, so such entries are never merged with their
@@ -422,7 +422,7 @@ namespace FE_Client_Efficiency
 
 
                 /* Write out Last Row ? */
-                if (!b_datas0)
+                if (!b_FirstRecord)
                 {
 
                     if (d_Hours > 0 || d_Units > 0)
