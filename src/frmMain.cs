@@ -236,7 +236,6 @@ namespace FE_Client_Efficiency
             d_HourRate = d_Hours = d_HourTotalAmount = .00;
 
             string s_EmpNo = "", s_EmpNo_prev = "";
-            l_date_prev = DateTime.Today;
 
             string s_Comments = "", s_Comments_prev = "";
             String s_EmployeeName = "", s_PayTypeDescr = "", s_PrimaryDepartment = "";
@@ -266,7 +265,7 @@ namespace FE_Client_Efficiency
                     // StandardRate comes from a text attribute column and may be absent because of
                     // the left join. A missing value or one that cannot be converted becomes 0,
                     // which sends the record down the per-entry path below.
-                    i_PayTypeID = System.Convert.ToInt32(dataReader["PayTypeID"].ToString());
+                    i_PayTypeID = System.Convert.ToInt32(dataReader["PayTypeID"]);
                     s_PayType = dataReader["PayType"].ToString();
                     s_PayTypeRateType = dataReader["PayTypeRateType"].ToString();
                     string s_RateDesc;
@@ -374,8 +373,6 @@ namespace FE_Client_Efficiency
 
                             // A new group starts from zero hours and units. The keys are taken
                             // from the current record before its values are added below.
-                            l_date_prev = batchEndDate;
-                            i_EmpID_prev = i_EmpID;
                             d_HourRate = d_Hours = d_HourTotalAmount = .00;
                             d_UnitRate = d_Units = d_UnitTotalAmount = .00;
                             l_date_prev = batchEndDate;
@@ -831,11 +828,9 @@ namespace FE_Client_Efficiency
                 while (dataReader.Read())
                 {
                     string s_item;
-                    string s_1;
-                    s_1 = dataReader[1].ToString();
                     // Slashes are removed from descriptions. The ID comes before the separator,
                     // where GetSQLQuery expects to find it.
-                    s_item = dataReader[0] + " / " + s_1.Replace("/", "");
+                    s_item = dataReader[0] + " / " + dataReader[1].ToString().Replace("/", "");
                     listBoxPayTypes.Items.Add(s_item);
                 }
                 dataReader.Close();
