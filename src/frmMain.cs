@@ -262,9 +262,6 @@ namespace FE_Client_Efficiency
                     Int32 i_PayTypeID;
                     string s_PayType;
                     string s_PayTypeRateType;
-                    // StandardRate comes from a text attribute column and may be absent because of
-                    // the left join. A missing value or one that cannot be converted becomes 0,
-                    // which sends the record down the per-entry path below.
                     i_PayTypeID = System.Convert.ToInt32(dataReader["PayTypeID"]);
                     s_PayType = dataReader["PayType"].ToString();
                     s_PayTypeRateType = dataReader["PayTypeRateType"].ToString();
@@ -285,6 +282,9 @@ namespace FE_Client_Efficiency
                     batchEndDate = System.Convert.ToDateTime(dataReader["BatchEndDate"]);
                     s_PrimaryDepartment = dataReader["PrimaryDepartment"].ToString();
                     Double m_StdRate;
+                    // StandardRate comes from a text attribute column and may be absent because of
+                    // the left join. A missing value or one that cannot be converted becomes 0,
+                    // which sends the record down the per-entry path below.
                     try { m_StdRate = System.Convert.ToDouble(dataReader["StandardRate"]); }
                     catch { m_StdRate = 0; }
                     s_EmployeeName = dataReader["EmployeeName"].ToString();
